@@ -1,0 +1,95 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using Boo.Lang.Runtime;
+using UnityEngine;
+/// <summary>
+/// Loads every matching file in path as an audio clip, one at a time, and spawns a knopka copy per
+/// clip.
+/// </summary>
+[Serializable]
+public class FindFileMusic4_4 : MonoBehaviour
+{
+    public string path;
+
+    public string[] fileTypes;
+
+    public FileInfo[] files;
+
+    public List<AudioClip> audioClips;
+
+    public GameObject knopka;
+
+    public GameObject kanvas;
+
+
+    public FindFileMusic4_4()
+    {
+        path = "./";
+        fileTypes = new string[] {
+            "mp3"
+        };
+        audioClips = new List<AudioClip>();
+    }
+
+    public virtual IEnumerator Start()
+    {
+        yield return StartCoroutine(GetFiles());
+    }
+
+    public virtual IEnumerator GetFiles()
+    {
+        DirectoryInfo info = new DirectoryInfo(path);
+        files = info.GetFiles();
+        foreach (FileInfo fi in files)
+        {
+            string ext = Path.GetExtension(fi.FullName);
+            if (Rasshirenie(ext))
+                yield return StartCoroutine(Zagruzka(fi.FullName));
+        }
+    }
+
+    public virtual bool Rasshirenie(string extension)
+    {
+        foreach (string fileType in fileTypes)
+        {
+            // Case-sensitive substring test, so ".MP3" is skipped and ".mp3x" matches.
+            if (extension.IndexOf(fileType) > -1)
+            {
+                return true;
+            }
+        }
+
+        return false;
+    }
+
+    public virtual IEnumerator Zagruzka(string path)
+    {
+        WWW www = new WWW(RuntimeServices.op_Addition("file://", path));
+        AudioClip clip;
+        clip = www.audioClip;
+        // Waits one frame per pass until the clip reports it can play.
+        while (!clip.isReadyToPlay)
+            yield return null;
+        // Fetches the final clip as 2D and fully loaded rather than streamed.
+        clip = www.GetAudioClip(true, false);
+        // Only '/' separates; a '\' path keeps its full text as the name.
+        string[] parts = path.Split('/');
+        clip.name = parts[parts.Length - 1];
+        audioClips.Add(clip);
+
+        // Spawned at the origin with no parent; knopka must carry FindSphere.
+        GameObject knopka1 = (GameObject)UnityEngine.Object.Instantiate(knopka, new Vector3(0, 0, 0), Quaternion.identity);
+        FindSphere findSphere = (FindSphere)knopka1.GetComponent(typeof(FindSphere));
+        findSphere.song = clip;
+    }
+
+    public virtual void Update()
+    {
+    }
+
+    public virtual void Main()
+    {
+    }
+}
