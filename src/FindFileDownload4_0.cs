@@ -81,9 +81,10 @@ public class FindFileDownload4_0 : MonoBehaviour
         clip.name = parts[parts.Length - 1];
         audioClips.Add(clip);
 
-        // The copy is spawned at the origin with no parent; its FindSphere must exist or the next
-        // line throws.
+        // The copy is spawned at the origin and placed under kanvas; its FindSphere must exist or the
+        // next line throws.
         GameObject knopka1 = (GameObject)UnityEngine.Object.Instantiate(knopka, new Vector3(0, 0, 0), Quaternion.identity);
+        knopka1.transform.SetParent(kanvas.transform, false);
         FindSphere findSphere = (FindSphere)knopka1.GetComponent(typeof(FindSphere));
         findSphere.song = clip;
     }

@@ -79,8 +79,9 @@ public class FindFileDownload4_4 : MonoBehaviour
         clip.name = parts[parts.Length - 1];
         audioClips.Add(clip);
 
-        // Spawned at the origin with no parent; knopka must carry FindSphere.
+        // Spawned at the origin and placed under kanvas; knopka must carry FindSphere.
         GameObject knopka1 = (GameObject)UnityEngine.Object.Instantiate(knopka, new Vector3(0, 0, 0), Quaternion.identity);
+        knopka1.transform.SetParent(kanvas.transform, false);
         FindSphere findSphere = (FindSphere)knopka1.GetComponent(typeof(FindSphere));
         findSphere.song = clip;
     }
