@@ -71,13 +71,16 @@ public class FindFileDownload4_0 : MonoBehaviour
         WWW www = new WWW(RuntimeServices.op_Addition("file://", path));
         AudioClip clip;
         clip = www.audioClip;
-        // Polls once per frame until the clip can play.
-        while (!clip.isReadyToPlay)
+        // Polls once per frame until the clip can play or the download is done; a file whose clip
+        // still can't play then (unreadable, corrupt or unsupported) is skipped.
+        while (!clip.isReadyToPlay && !www.isDone)
             yield return null;
+        if (!clip.isReadyToPlay)
+            yield break;
         // Replaces the polled clip with a 2D, non-streaming clip from the same download.
         clip = www.GetAudioClip(true, false);
-        // Splits only on '/', so on a path using '\' the whole path becomes the clip name.
-        string[] parts = path.Split('/');
+        // Splits on '/' and on the system's separator, so the clip name is the file name.
+        string[] parts = path.Split('/', Path.DirectorySeparatorChar);
         clip.name = parts[parts.Length - 1];
         audioClips.Add(clip);
 

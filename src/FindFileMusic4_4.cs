@@ -69,13 +69,16 @@ public class FindFileMusic4_4 : MonoBehaviour
         WWW www = new WWW(RuntimeServices.op_Addition("file://", path));
         AudioClip clip;
         clip = www.audioClip;
-        // Waits one frame per pass until the clip reports it can play.
-        while (!clip.isReadyToPlay)
+        // Waits one frame per pass until the clip reports it can play or the download ends; a file
+        // whose clip can't play by then (unreadable, corrupt or unsupported) is skipped.
+        while (!clip.isReadyToPlay && !www.isDone)
             yield return null;
+        if (!clip.isReadyToPlay)
+            yield break;
         // Fetches the final clip as 2D and fully loaded rather than streamed.
         clip = www.GetAudioClip(true, false);
-        // Only '/' separates; a '\' path keeps its full text as the name.
-        string[] parts = path.Split('/');
+        // '/' and the system's separator both separate, so the name is the file name.
+        string[] parts = path.Split('/', Path.DirectorySeparatorChar);
         clip.name = parts[parts.Length - 1];
         audioClips.Add(clip);
 

@@ -155,14 +155,18 @@ namespace UnityEngine
         }
     }
 
-    // Reads a file:// address at once; a file that cannot be read throws as File.ReadAllBytes does.
+    // Reads a file:// address at once, so it is done as soon as it is made; a file that cannot be read
+    // throws as File.ReadAllBytes does. Nothing is decoded: a clip can play when its file holds data.
     public class WWW
     {
         public byte[] bytes;
 
+        public bool isDone;
+
         public WWW(string url)
         {
             bytes = File.ReadAllBytes(url.Substring("file://".Length));
+            isDone = true;
         }
 
         public AudioClip audioClip
@@ -173,7 +177,7 @@ namespace UnityEngine
         public virtual AudioClip GetAudioClip(bool threeD, bool stream)
         {
             AudioClip clip = new AudioClip();
-            clip.isReadyToPlay = true;
+            clip.isReadyToPlay = bytes.Length > 0;
             return clip;
         }
     }

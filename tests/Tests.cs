@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -14,7 +15,11 @@ public class Tests
         File.WriteAllBytes(Path.Combine(folder, "a.mp3"), new byte[] { 1, 2 });
         File.WriteAllBytes(Path.Combine(folder, "b.mp3"), new byte[] { 3, 4 });
         File.WriteAllText(Path.Combine(folder, "notes.txt"), "not a song");
-        return Example.Scene(loaderName, folder);
+        // Holds no sound, so its clip never gets ready: the loader must skip it and not hang.
+        File.WriteAllBytes(Path.Combine(folder, "c.mp3"), new byte[0]);
+        Task<object> loading = Task.Run(() => (object)Example.Scene(loaderName, folder));
+        Assert.True(loading.Wait(10000), "the loader hangs on c.mp3");
+        return loading.Result;
     }
 
     static FindSphere[] Buttons(dynamic loader)
