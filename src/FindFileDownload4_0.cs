@@ -35,8 +35,8 @@ public class FindFileDownload4_0 : MonoBehaviour
 
     public virtual IEnumerator Start()
     {
-        // -1 is SleepTimeout.NeverSleep, so the screen stays awake while this component runs.
-        Screen.sleepTimeout = -1;
+        // Keeps the screen awake while this component runs.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         yield return StartCoroutine(GetFiles());
     }
 

@@ -184,8 +184,15 @@ namespace UnityEngine
 
     public static class Screen
     {
-        // -2 is SleepTimeout.SystemSetting, Unity's default.
-        public static int sleepTimeout = -2;
+        public static int sleepTimeout = SleepTimeout.SystemSetting;
+    }
+
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+
+        // Unity's default.
+        public const int SystemSetting = -2;
     }
 
     public struct Vector3

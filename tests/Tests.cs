@@ -50,13 +50,13 @@ public class Tests
     [InlineData("FindFileMusic4_4")]
     public void LoaderSpawnsOneButtonPerSongUnderKanvas(string loaderName)
     {
-        Screen.sleepTimeout = -2;
+        Screen.sleepTimeout = SleepTimeout.SystemSetting;
         dynamic loader = Scene(loaderName);
         AudioClip[] clips = loader.audioClips.ToArray();
         Assert.Equal(new[] { "a.mp3", "b.mp3" }, clips.Select(c => c.name).Order());
         FindSphere[] buttons = Buttons(loader);
         Assert.Equal(clips.OrderBy(c => c.name), buttons.Select(b => b.song).OrderBy(c => c.name));
-        Assert.Equal(loaderName == "FindFileDownload4_0" ? -1 : -2, Screen.sleepTimeout);
+        Assert.Equal(loaderName == "FindFileDownload4_0" ? SleepTimeout.NeverSleep : SleepTimeout.SystemSetting, Screen.sleepTimeout);
     }
 
     [Fact]
