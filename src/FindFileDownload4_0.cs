@@ -86,7 +86,7 @@ public class FindFileDownload4_0 : MonoBehaviour
 
         // The copy is spawned at the origin and placed under kanvas; its FindSphere must exist or the
         // next line throws.
-        GameObject knopka1 = (GameObject)UnityEngine.Object.Instantiate(knopka, new Vector3(0, 0, 0), Quaternion.identity);
+        GameObject knopka1 = (GameObject)UnityEngine.Object.Instantiate(knopka, Vector3.zero, Quaternion.identity);
         knopka1.transform.SetParent(kanvas.transform, false);
         FindSphere findSphere = (FindSphere)knopka1.GetComponent(typeof(FindSphere));
         findSphere.song = clip;

@@ -83,7 +83,7 @@ public class FindFileMusic4_4 : MonoBehaviour
         audioClips.Add(clip);
 
         // Spawned at the origin and placed under kanvas; knopka must carry FindSphere.
-        GameObject knopka1 = (GameObject)UnityEngine.Object.Instantiate(knopka, new Vector3(0, 0, 0), Quaternion.identity);
+        GameObject knopka1 = (GameObject)UnityEngine.Object.Instantiate(knopka, Vector3.zero, Quaternion.identity);
         knopka1.transform.SetParent(kanvas.transform, false);
         FindSphere findSphere = (FindSphere)knopka1.GetComponent(typeof(FindSphere));
         findSphere.song = clip;

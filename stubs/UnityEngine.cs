@@ -205,6 +205,11 @@ namespace UnityEngine
             this.y = y;
             this.z = z;
         }
+
+        public static Vector3 zero
+        {
+            get { return new Vector3(0, 0, 0); }
+        }
     }
 
     public struct Quaternion
